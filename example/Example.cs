@@ -1,0 +1,83 @@
+// The start: builds each level's objects as its scene would hold them (art and sounds are blank
+// placeholders), loads a level and reads commands: wait S, tap X Y, click NAME, show.
+using UnityEngine;
+
+public static class Example {
+	public static void Main (string[] args) {
+		Load(args.Length > 0 ? int.Parse(args[0]) : 0);
+		string line;
+		while (!Application.quit && (line = Console.ReadLine()) != null) Command(line);
+	}
+	public static void Load (int level) {
+		Application.levels = new (string, Action)[] { ("Splash", Splash), ("MainMenu", MainMenu), ("Game", Game) };
+		Application.quit = false;
+		Application.LoadLevel(level);
+		Engine.Frame();
+	}
+	public static void Command (string line) {
+		var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		switch (w.FirstOrDefault()) {
+		case "wait":
+			Engine.Run(float.Parse(w[1]));
+			break;
+		case "tap":
+			Input.mousePosition = new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0);
+			Input.buttonDown = true;
+			Engine.Frame();
+			Input.buttonDown = false;
+			break;
+		case "click":
+			var target = GameObject.Find(w[1]);
+			if (target == null) {
+				Console.WriteLine("no object " + w[1]);
+				break;
+			}
+			target.SendMessage("OnMouseDown");
+			Engine.Frame();
+			target.SendMessage("OnMouseUp");
+			Engine.Frame();
+			break;
+		case "show":
+			Show();
+			break;
+		}
+	}
+	static void Show () {
+		Console.WriteLine("level " + Application.loadedLevel + " " + Application.levels[Application.loadedLevel].name);
+		foreach (var o in Engine.objects.Where(o => o.activeSelf)) {
+			var text = o.name + " " + o.transform.position + " scale " + o.transform.localScale;
+			if (o.GetComponent<SpriteRenderer>() is SpriteRenderer r) text += " sprite " + r.sprite.name + " layer " + r.sortingLayerName + " order " + r.sortingOrder;
+			if (o.GetComponent<Animation>() is Animation a) foreach (var s in a.states) text += " " + s.Key + (s.Value.enabled ? " playing " : " stopped ") + s.Value.time.ToString("0.##");
+			Console.WriteLine(text);
+		}
+		foreach (var d in GUI.drawn) Console.WriteLine("drew " + d.texture.name + " " + d.rect + " alpha " + d.alpha.ToString("0.##"));
+	}
+
+	static GameObject Make (string name, float x = 0, float y = 0) {
+		var o = new GameObject(name);
+		o.transform.position = new Vector3(x, y, 0);
+		return o;
+	}
+	static GameObject Sprite (string name, float x, float y, string layer, int order) {
+		var o = Make(name, x, y);
+		o.AddComponent<SpriteRenderer>().sprite = new Sprite(name);
+		var sorting = o.AddComponent<SetRenderingLayer>();
+		sorting.sortingLayer = layer;
+		sorting.sortingOrder = order;
+		return o;
+	}
+	static void Splash () {
+		Make("Main Camera").AddComponent<Camera>();
+		var fader = Make("Splash").AddComponent<fader1>();
+		fader.tex = new[] { new Texture2D("black") };
+		fader.faderSpeed = 1;
+		fader.spr = new Sprite("Logo2");
+		fader.obj = Sprite("Logo", 0, 0, "Default", 1);
+	}
+	static void MainMenu () {
+		Make("Main Camera").AddComponent<Camera>();
+	}
+	static void Game () {
+		Make("Main Camera").AddComponent<Camera>();
+	}
+}
