@@ -74,10 +74,23 @@ public static class Example {
 		fader.spr = new Sprite("Logo2");
 		fader.obj = Sprite("Logo", 0, 0, "Default", 1);
 	}
+	static ButtonHandler Button (string name, float x, float y) {
+		var handler = Sprite(name, x, y, "UI", 2).AddComponent<ButtonHandler>();
+		handler.audioSource = handler.gameObject.AddComponent<AudioSource>();
+		handler.click = new AudioClip("click");
+		return handler;
+	}
 	static void MainMenu () {
 		Make("Main Camera").AddComponent<Camera>();
+		Button("Play", 0, 1).b_play = true;
+		Button("More", 0, -0.5f).b_more = true;
+		Button("Donate", 0, -2).b_donate = true;
+		Button("Exit", 0, -3.5f).b_exit = true;
 	}
 	static void Game () {
 		Make("Main Camera").AddComponent<Camera>();
+		Sprite("GameOver", 0, 0, "UI", 1).AddComponent<Animation>();
+		Button("Replay", -1, -2).b_replay = true;
+		Button("Home", 1, -2).b_home = true;
 	}
 }

@@ -149,7 +149,7 @@ namespace UnityEngine {
 			next = -1;
 			Engine.objects.Clear();
 			Engine.coroutines.Clear();
-			Console.WriteLine("level " + loadedLevel + " " + levels[loadedLevel].name);
+			Console.WriteLine("loaded level " + loadedLevel + " " + levels[loadedLevel].name);
 			levels[loadedLevel].build();
 		}
 	}
