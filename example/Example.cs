@@ -50,6 +50,10 @@ public static class Example {
 			if (o.GetComponent<Animation>() is Animation a) foreach (var s in a.states) text += " " + s.Key + (s.Value.enabled ? " playing " : " stopped ") + s.Value.time.ToString("0.##");
 			Console.WriteLine(text);
 		}
+		if (GameObject.Find("Player")?.GetComponent<PlayerController>() is PlayerController p) {
+			var score = GameObject.Find("GameManager").GetComponent<ScoreManager>().score;
+			Console.WriteLine("player " + p.gameState + " score " + score + " direction " + p.GetComponent<Animator>().GetInteger("direction"));
+		}
 		foreach (var d in GUI.drawn) Console.WriteLine("drew " + d.texture.name + " " + d.rect + " alpha " + d.alpha.ToString("0.##"));
 	}
 
@@ -89,8 +93,35 @@ public static class Example {
 	}
 	static void Game () {
 		Make("Main Camera").AddComponent<Camera>();
-		Sprite("GameOver", 0, 0, "UI", 1).AddComponent<Animation>();
-		Button("Replay", -1, -2).b_replay = true;
+		var manager = Make("GameManager");
+		manager.AddComponent<GameManager>();
+		var score = manager.AddComponent<ScoreManager>();
+		score.numbers = Enumerable.Range(0, 10).Select(i => new Texture2D(i.ToString())).ToArray();
+		var audio = manager.AddComponent<AudioManager>();
+		audio.audioSource = manager.AddComponent<AudioSource>();
+		audio.balti = new AudioClip("balti");
+		audio.hurt = new AudioClip("hurt");
+		audio.steam = new AudioClip("steam");
+		var player = Make("Player").AddComponent<PlayerController>();
+		player.gameObject.AddComponent<Animator>();
+		player.bct_L_empty = Bucket("bct_L_empty", -1.5f, out player.pos_bct_L_empty);
+		player.bct_L_ice = Bucket("bct_L_ice", -1.5f, out player.pos_bct_L_ice);
+		player.bct_R_empty = Bucket("bct_R_empty", 1.5f, out player.pos_bct_R_empty);
+		player.bct_R_ice = Bucket("bct_R_ice", 1.5f, out player.pos_bct_R_ice);
+		player.bar = Make("bar", 0, 4).AddComponent<Animation>().transform;
+		player.waterFall = Make("waterFall", 0, -1).AddComponent<ParticleEmitter>();
+		player.flame = Make("flame", 0, -1).AddComponent<ParticleEmitter>();
+		player.gameOver = Sprite("GameOver", 0, 0, "UI", 1).AddComponent<Animation>().transform;
+		var replay = Button("Replay", -1, -2);
+		replay.b_replay = true;
+		player.replayButton = replay.transform;
 		Button("Home", 1, -2).b_home = true;
+		score.scoreText = Make("ScoreText", -1.5f, 1).transform;
+		score.bestText = Make("BestText", 0.5f, 1).transform;
+	}
+	static GameObject Bucket (string name, float x, out Vector2 stored) {
+		var bucket = Sprite(name, x, -7, "Default", 2);
+		stored = bucket.transform.position;
+		return bucket;
 	}
 }
