@@ -44,7 +44,7 @@ public class PlayerController : MonoBehaviour {
 		// The bar animation reaching 3.92 s counts as the timer running out.
 		if(bar.animation["BarAnimation"].time >= 3.92f){
 			gameState = GameState.over;
-			GameOVer();
+			GameOver();
 			StartCoroutine("GameOverAnimation");
 		}
 	}
@@ -91,7 +91,7 @@ public class PlayerController : MonoBehaviour {
 						anim.SetInteger("direction",1);
 						Debug.Log("Left Click Empty");
 						gameState = GameState.over;
-						GameOVer();
+						GameOver();
 						StartCoroutine("GameOverAnimation");
 						GameManager.audioManager.playSteam();
 					}else{
@@ -121,7 +121,7 @@ public class PlayerController : MonoBehaviour {
 						waterFall.emit = true;
 						anim.SetInteger("direction",4);
 						gameState = GameState.over;
-						GameOVer();
+						GameOver();
 						StartCoroutine("GameOverAnimation");
 						GameManager.audioManager.playSteam();
 						Debug.Log("Right Click Empty");
@@ -139,7 +139,7 @@ public class PlayerController : MonoBehaviour {
 		flame.emit = false;
 		anim.SetInteger("direction",0);
 	}
-	public void GameOVer(){
+	public void GameOver(){
 		StartCoroutine ("StopAnimation");
 		bar.animation.Stop("BarAnimation");
 	}

@@ -19,7 +19,7 @@ public class fader1 : MonoBehaviour {
 		}
 		splash = null;
 	}
-	IEnumerator chenge(){
+	IEnumerator LoadMainMenu(){
 		yield return new WaitForSeconds(1.5f);
 		Application.LoadLevel("MainMenu");
 	}
@@ -52,12 +52,12 @@ public class fader1 : MonoBehaviour {
 		fader =0;
 		splash = pSplash;
 		
-		// fader climbs far past full alpha, which works as a long hold; chenge is restarted every
+		// fader climbs far past full alpha, which works as a long hold; LoadMainMenu is restarted every
 		// frame, so several scene loads may queue.
 		while(fader<200){
 			yield return null;
 			fader+=Time.deltaTime*faderSpeed;
-			StartCoroutine("chenge");
+			StartCoroutine("LoadMainMenu");
 		}
 	}	
 	void OnGUI(){
