@@ -160,20 +160,20 @@ public class PlayerController : MonoBehaviour {
 		yield return new WaitForSeconds(1f);
 		gameOver.animation.Play ("gameOverIn");
 	}
-	IEnumerator MoveBucket(Transform menuTransform, float endPosX,float endPosY, float time,bool hide){
+	IEnumerator MoveBucket(Transform bucketTransform, float endPosX,float endPosY, float time,bool hide){
 		var i	 = 0.0f;
 		var rate = 1.0f/time;
-		Vector3 startPos = menuTransform.localPosition;
-		Vector3 endPos = new Vector3(endPosX,endPosY,menuTransform.localPosition.z);
+		Vector3 startPos = bucketTransform.localPosition;
+		Vector3 endPos = new Vector3(endPosX,endPosY,bucketTransform.localPosition.z);
 		while (i < 1.0) {
 			i	+= Time.deltaTime * rate;
-			menuTransform.localPosition = Vector3.Lerp(startPos, endPos, i);
+			bucketTransform.localPosition = Vector3.Lerp(startPos, endPos, i);
 			yield return 0;
 		}
 		// Set by whichever of the two bucket slides finishes last as well as first.
 		canClick = true;
 		if (hide) {
-			menuTransform.gameObject.SetActive(false);
+			bucketTransform.gameObject.SetActive(false);
 		}
 	}
 }

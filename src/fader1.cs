@@ -43,7 +43,7 @@ public class fader1 : MonoBehaviour {
 		fader =1;
 		yield return new WaitForSeconds(1.5f);
 		// The sprite is swapped while the overlay is fully opaque, so the change stays hidden.
-		obj.gameObject.GetComponent<SpriteRenderer>().sprite = spr;
+		obj.GetComponent<SpriteRenderer>().sprite = spr;
 		while(fader>0){
 			yield return null;
 			fader-=Time.deltaTime*faderSpeed;
