@@ -28,7 +28,7 @@ public class ScoreManager : MonoBehaviour {
 		for (int i =0;i < myStringScore.Length;i++) {
 			// Each character of the score picks a digit texture by index, so numbers must hold 10
 			// textures ordered 0 to 9.
-			GUI.DrawTexture(new Rect(startingPosX + i*textureDimension ,textureDimension*2,textureDimension,textureDimension),numbers[int.Parse(string.Empty + myStringScore[i])]);
+			GUI.DrawTexture(new Rect(startingPosX + i*textureDimension ,textureDimension*2,textureDimension,textureDimension),numbers[int.Parse(myStringScore[i].ToString())]);
 		}
 		}
 		if(GameManager.playerController.gameState == PlayerController.GameState.over){
@@ -45,10 +45,10 @@ public class ScoreManager : MonoBehaviour {
 			Vector3 bestScorepos = Camera.main.WorldToScreenPoint(bestText.position);
 			 
 			for (int i =0;i < myStringScore.Length;i++) {
-				GUI.DrawTexture(new Rect(scorePos.x + i*textureDimension/2 ,textureDimension*2.8f,textureDimension/2,textureDimension/2),numbers[int.Parse(string.Empty + myStringScore[i])]);
+				GUI.DrawTexture(new Rect(scorePos.x + i*textureDimension/2 ,textureDimension*2.8f,textureDimension/2,textureDimension/2),numbers[int.Parse(myStringScore[i].ToString())]);
 			}
 			for (int i =0;i < myBestScore.Length;i++) {
-				GUI.DrawTexture(new Rect(bestScorepos.x + i*textureDimension/2 ,textureDimension*2.8f,textureDimension/2,textureDimension/2),numbers[int.Parse(string.Empty + myBestScore[i])]);
+				GUI.DrawTexture(new Rect(bestScorepos.x + i*textureDimension/2 ,textureDimension*2.8f,textureDimension/2,textureDimension/2),numbers[int.Parse(myBestScore[i].ToString())]);
 			}
 		}
 	}
